@@ -189,13 +189,13 @@ namespace MitaVik.WinFormUI
                     //先赋值专辑对象里的属性
                     albumModel.AlbumCueSheep = sheet;
                     albumModel.AlbumPath = cuePath;
-                    // ProcessFrontCover fills both names through ref; the thumbnail name goes to
+                    // ProcessFrontCover fills both names through out; the thumbnail name goes to
                     // FrontCoverName and the uncompressed copy's name to FrontCoverOriginalName,
                     // and either may stay null when the folder has no cover.
                     string ori = null;
                     string path = null;
                     //把专辑的路径传进去，获取原图片和新图片的路径
-                    AlbumBLL.ProcessFrontCover(Path.GetDirectoryName(cuePath), ref ori, ref path);
+                    AlbumBLL.ProcessFrontCover(Path.GetDirectoryName(cuePath), out ori, out path);
                     albumModel.FrontCoverName = path;//（新路径）最后就是有压缩的图片
                     albumModel.FrontCoverOriginalName = ori;//（原图片）最后就是无压缩的图片
                     //获取简介
@@ -1524,7 +1524,13 @@ namespace MitaVik.WinFormUI
                 MessageBox.Show(this, Resources.MEXBOX_README_TIPS,
                     Resources.MEXBOX_TITLE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                Process.Start(readmePath);
+                // Without a program for the file (Mono on Linux has none to hand it to) the
+                // readme stays unopened instead of the start failing.
+                try
+                {
+                    Process.Start(readmePath);
+                }
+                catch (Win32Exception) { }
             }
 
             //载入所有历史搜索记录

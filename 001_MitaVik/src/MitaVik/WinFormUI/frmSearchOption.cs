@@ -28,11 +28,11 @@ namespace MitaVik.WinFormUI
             this.clbSearchOption.DataSource = allSearchItems;
             if (CultureInfo.CurrentCulture.Name == Resources.USA_LANG)
             {
-                this.clbSearchOption.DisplayMember = "ItemEngName";
+                this.clbSearchOption.DisplayMember = "EnglishName";
             }
             else
             {
-                this.clbSearchOption.DisplayMember = "ItemChsName";
+                this.clbSearchOption.DisplayMember = "SimplifiedChineseName";
             }
             // Runs after DataSource is set so Items holds SearchItemModel objects; CheckStatus 1
             // means ticked.

@@ -550,5 +550,13 @@ namespace MitaVik.WinFormUI.Properties
                 return ResourceManager.GetString(EncodedStrings.GetString104(), resourceCulture);
             }
         }
+
+        internal static string USA_LANG
+        {
+            get
+            {
+                return ResourceManager.GetString(EncodedStrings.GetString173(), resourceCulture);
+            }
+        }
     }
 }
