@@ -336,9 +336,8 @@ namespace MitaVik.WinFormUI
 
                 int trackIndexCount = TrackDAL.AddListTrack(list);
 
-                // This status write runs on the worker thread directly, unlike the other status
-                // updates in this method.
-                _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_TRACK_NOT_IN_CUES_INDEXED, trackIndexCount);
+                //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
+                UIThread(() => { _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_TRACK_NOT_IN_CUES_INDEXED, trackIndexCount); });
             }
 
             //刷新显示
@@ -1101,8 +1100,8 @@ namespace MitaVik.WinFormUI
                 return;
             }
 
-            // This status update runs on the walk thread without UIThread.
-            _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_CUE_FOUND, _cueList.Count);
+            //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
+            UIThread(() => { _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_CUE_FOUND, _cueList.Count); });
 
             if (_cueList.Count != 0)
             {
@@ -1495,7 +1494,13 @@ namespace MitaVik.WinFormUI
         /// </summary>
         private void OnDonateClicked(object sender, EventArgs e)
         {
-            Process.Start(EncodedStrings.GetString121());
+            // Without a program for the address (Mono on Linux has none to hand it to) nothing
+            // opens instead of the window closing.
+            try
+            {
+                Process.Start(EncodedStrings.GetString121());
+            }
+            catch (Win32Exception) { }
         }
 
         /// <summary>
