@@ -302,11 +302,13 @@ namespace MitaVik.WinFormUI
         }
 
         /// <summary>
-        /// Rows whose sum column holds the single marker can never be selected.
+        /// Rows whose sum column holds the single marker can never be selected. While the grid is
+        /// disposed its columns go before its rows, and those rows are left to the base class.
         /// </summary>
         protected override void SetSelectedRowCore(int rowIndex, bool selected)
         {
-            if (this.Rows[rowIndex].Cells[ConstString.COL_SUM_NAME_LONG].Value.ToString() == ConstString.COL_SUM_NAME_SINGLE)
+            if (this.Columns.Contains(ConstString.COL_SUM_NAME_LONG)
+                && this.Rows[rowIndex].Cells[ConstString.COL_SUM_NAME_LONG].Value.ToString() == ConstString.COL_SUM_NAME_SINGLE)
             {
                 return;
             }

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using MitaVik.Models;
+using MitaVik.SQLiteData;
+using MitaVik.WinFormUI;
+using MitaVik.WinFormUI.LibsWithCodes;
+using Xunit;
+
+public class ProgramTests
+{
+    private static readonly ResourceManager Texts = new ResourceManager("MitaVik.WinFormUI.Properties.Resources", typeof(frmMain).Assembly);
+
+    private static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    /// <summary>
+    /// Handles the form's messages until the condition holds, for work that comes back from
+    /// another thread.
+    /// </summary>
+    private static void WaitFor(Func<bool> condition)
+    {
+        for (int i = 0; i < 500 && !condition(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        Assert.True(condition());
+    }
+
+    [Fact]
+    public void MainFormStartsEmptyThenSearchesAndSavesOnClose()
+    {
+        TestFiles.NewDatabase();
+        // The readme is there already, so the first-run box does not wait for a click.
+        string readme = Path.Combine(Application.StartupPath, "Readme.txt");
+        if (File.Exists(readme)) File.SetAttributes(readme, FileAttributes.Normal);
+        File.WriteAllText(readme, Texts.GetString("Readme"), Encoding.UTF8);
+
+        using (frmMain form = new frmMain())
+        {
+            form.Show();
+            ToolStripItem status = Field<ToolStripItem>(form, "_statusLabel");
+            HistoryComboBox search = Field<HistoryComboBox>(form, "_searchHistoryComboBox");
+            Assert.Equal(Texts.GetString("TSSLSTATUS_TEXT_NO_DATA"), status.Text);
+            Assert.False(search.Enabled);
+
+            DataLayerTests.IndexCue("Blue Train", "DiskA", 1);
+            DataLayerTests.IndexCue("Other", "DiskA", 4);
+            search.Enabled = true;
+            search.Text = "Blue";
+            search.SearchButton.PerformClick();
+            WaitFor(() => status.Text == string.Format(Texts.GetString("TSSLSTATUS_TEXT_TRACK_SHOWN_TOTAL"), 1, 1, 1));
+
+            // One track and two filler rows, so the album's cover cell has room.
+            RowMergeView grid = Field<RowMergeView>(form, "_data");
+            int title = grid.Columns["TrackTitle"].Index, id = grid.Columns["TrackID"].Index;
+            Assert.Equal(new object[] { "Track 1", "", "" }, Enumerable.Range(0, grid.RowCount).Select(x => grid.Rows[x].Cells[title].Value));
+            Assert.Equal(new object[] { 0L, 0L }, Enumerable.Range(1, 2).Select(x => grid.Rows[x].Cells[id].Value));
+            grid.Columns["TrackTitle"].Width = 321;
+
+            form.Close();
+        }
+        Assert.Equal(new[] { "Blue" }, SearchHistoryDAL.GetAllSearchContent());
+        ConfigModel config = SerializeHelper.XmlToEntity<ConfigModel>(MyConfigDAL.GetMyConfig());
+        Assert.Equal(321, config.ColumsList.Single(x => x.ColumnName == "TrackTitle").Width);
+    }
+
+    [Fact]
+    public void FolderWalkSeparatesCuesFromLooseAudioAndStopsOnCancel()
+    {
+        string root = TestFiles.NewFolder();
+        string album = Directory.CreateDirectory(Path.Combine(root, "Album")).FullName;
+        string disc = Directory.CreateDirectory(Path.Combine(root, "Loose", "Disc")).FullName;
+        File.WriteAllText(Path.Combine(album, "a.cue"), "FILE \"a.wav\" WAVE\n  TRACK 01 AUDIO\n    INDEX 01 00:00:00\n");
+        foreach (string file in new[] { Path.Combine(album, "a.wav"), Path.Combine(album, "bonus.mp3"), Path.Combine(disc, "c.FLAC"), Path.Combine(disc, "cover.jpg") })
+            File.WriteAllText(file, "");
+
+        using (frmMain form = new frmMain())
+        {
+            FileFinder finder = new FileFinder(form);
+            List<string> extra;
+            Assert.Equal(new[] { Path.Combine(album, "a.cue") }, finder.SerarchFiles(root, out extra));
+            Assert.Equal(new[] { Path.Combine(album, "bonus.mp3"), Path.Combine(disc, "c.FLAC") }, extra.OrderBy(x => x));
+
+            typeof(frmMain).GetMethod("OnCancelClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Empty(finder.SerarchFiles(root, out extra));
+            Assert.Empty(extra);
+        }
+
+        File.SetAttributes(Path.Combine(disc, "cover.jpg"), FileAttributes.ReadOnly);
+        FileFinder.DeleteFolder(root);
+        Assert.False(Directory.Exists(root));
+    }
+
+    [Fact]
+    public void ConfigurationSurvivesTheDatabaseThroughXml()
+    {
+        TestFiles.NewDatabase();
+        ConfigModel config = new ConfigModel((string)null);
+        config.ColumsList[2].Width = 123;
+
+        MyConfigDAL.ModifyMyConfig(SerializeHelper.EntityToXml(config));
+        string xml = MyConfigDAL.GetMyConfig();
+        Assert.DoesNotContain("<?xml", xml);
+        ConfigModel read = SerializeHelper.XmlToEntity<ConfigModel>(xml);
+        Assert.Equal(config.ColumsList.Select(x => (x.ColumnName, x.DisplayIndex, x.Width)), read.ColumsList.Select(x => (x.ColumnName, x.DisplayIndex, x.Width)));
+        Assert.Null(SerializeHelper.XmlToEntity<ConfigModel>("not xml"));
+    }
+
+    [Fact]
+    public void HistoryGoesBackAndForwardThroughEarlierSearches()
+    {
+        using (Form form = new Form())
+        {
+            HistoryComboBox box = new HistoryComboBox();
+            form.Controls.Add(box);
+            form.Show();
+            List<string> searched = new List<string>();
+            box.GoSearch += (sender, e) => searched.Add(box.Text);
+            Button back = Field<Button>(box, "butBack");
+            Button forward = Field<Button>(box, "butForward");
+
+            box.Text = "first";
+            box.SearchButton.PerformClick();
+            box.Text = "second";
+            box.SearchButton.PerformClick();
+            Assert.True(back.Enabled);
+            Assert.False(forward.Enabled);
+
+            back.PerformClick();
+            Assert.Equal("first", box.Text);
+            Assert.False(back.Enabled);
+            forward.PerformClick();
+            Assert.Equal("second", box.Text);
+            Assert.Equal(new[] { "first", "second", "first", "second" }, searched);
+            Assert.Equal(new[] { "second", "first" }, box.DropDownItems);
+        }
+    }
+
+    [Fact]
+    public void XmlHelperCreatesQueriesChangesAndSavesDocuments()
+    {
+        string path = Path.Combine(TestFiles.NewFolder(), "items.xml");
+        XmlHelper created = new XmlHelper(path, "Root");
+        created.InsertNode("/Root", "Item", "one", "id", "1");
+        created.InsertNode("/Root", "Item", "two", "id", "2");
+        created.SetNodeAttributeValue("/Root/Item[2]", "id", "3");
+        created.SaveNoClose();
+
+        XmlHelper loaded = new XmlHelper(path);
+        Assert.Equal(2, loaded.ChildCount("/Root"));
+        Assert.Equal(-1, loaded.ChildCount("/Missing"));
+        Assert.Equal("one", loaded.GetPathNodeValue("/Root/Item"));
+        Assert.Equal("3", loaded.GetNodeAttributeValue("/Root/Item", "id", "two"));
+
+        DataTable table = new DataTable("Row");
+        table.Columns.Add("Name");
+        table.Rows.Add("x");
+        table.Rows.Add("y");
+        Assert.True(loaded.SaveDataTableToNode("/Root", table));
+        Assert.Equal(new object[] { "x", "y" }, new XmlHelper(path).GetDataTableColToArray("/Root", "Name").ToArray());
+
+        XmlHelper fromStream = new XmlHelper(new MemoryStream(Encoding.UTF8.GetBytes("<CheckVersion><ForceUpdate>true</ForceUpdate></CheckVersion>")));
+        Assert.Equal("true", fromStream.GetPathNodeValue("/CheckVersion/ForceUpdate"));
+    }
+
+    [Fact]
+    public void SearchOptionTicksReachTheDataLayer()
+    {
+        TestFiles.NewDatabase();
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            foreach (string name in new[] { "en-US", "zh-CN" })
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+                using (frmSearchOption form = new frmSearchOption())
+                {
+                    CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
+                    Assert.Equal(name == "en-US" ? "Track title" : "曲目标题", list.GetItemText(list.Items[0]));
+                    Assert.Equal(5, list.CheckedItems.Count);
+                }
+            }
+            using (frmSearchOption form = new frmSearchOption())
+            {
+                CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
+                list.SetItemChecked(0, false);
+                list.SetItemChecked(5, true);
+            }
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Equal(new[] { 0, 1, 1, 1, 1, 1, 0, 0 }, SearchItemDAL.GetAllSearchItems().Select(x => x.CheckStatus));
+    }
+
+    [Fact]
+    public void TextBoxShowsItsWatermarkUntilTextIsEntered()
+    {
+        using (Form form = new Form())
+        {
+            // The button takes the focus first, so the watermark stays until the box gets it.
+            form.Controls.Add(new Button());
+            TextBoxEx box = new TextBoxEx { WaterMark = "请输入存储标签", TabIndex = 1 };
+            form.Controls.Add(box);
+            form.Show();
+            TextBox inner = box.Controls.OfType<TextBox>().Single();
+            Assert.Equal("请输入存储标签", inner.Text);
+            Assert.Equal(box.WaterMarkColor, inner.ForeColor);
+            Assert.Equal("", box.Text);
+
+            inner.Focus();
+            Assert.Equal("", inner.Text);
+            box.Text = "DiskA";
+            Assert.Equal("DiskA", box.Text);
+        }
+    }
+}
