@@ -38,18 +38,48 @@ public class ProgramTests
         Assert.True(condition());
     }
 
-    [Fact]
-    public void MainFormStartsEmptyThenSearchesAndSavesOnClose()
+    /// <summary>
+    /// The main form shown on a new database, as the program starts it.
+    /// </summary>
+    private static frmMain ShowMainForm()
     {
         TestFiles.NewDatabase();
         // The readme is there already, so the first-run box does not wait for a click.
         string readme = Path.Combine(Application.StartupPath, "Readme.txt");
         if (File.Exists(readme)) File.SetAttributes(readme, FileAttributes.Normal);
         File.WriteAllText(readme, Texts.GetString("Readme"), Encoding.UTF8);
+        frmMain form = new frmMain();
+        form.Show();
+        return form;
+    }
 
-        using (frmMain form = new frmMain())
+    [Fact]
+    public void IndexingAFolderStoresItsCueAndLooseTracks()
+    {
+        string root = TestFiles.NewFolder();
+        File.WriteAllText(Path.Combine(root, "a.cue"), "TITLE \"Album\"\nFILE \"a.wav\" WAVE\n  TRACK 01 AUDIO\n    INDEX 01 00:00:00\n  TRACK 02 AUDIO\n    INDEX 01 00:05:00\n");
+        TestFiles.Wav(Path.Combine(root, "a.wav"), 8);
+        TestFiles.Flac(Path.Combine(root, "bonus.flac"), 30);
+
+        using (frmMain form = ShowMainForm())
         {
-            form.Show();
+            // As the "index folder" button does once a folder and a label are chosen.
+            typeof(frmMain).GetField("_labelText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, "DiskC");
+            MethodInfo walk = typeof(frmMain).GetMethod("FolderSearchWork", BindingFlags.NonPublic | BindingFlags.Instance);
+            new Thread(folder => walk.Invoke(form, new[] { folder })).Start(root);
+
+            ToolStripItem status = Field<ToolStripItem>(form, "_statusLabel");
+            RowMergeView grid = Field<RowMergeView>(form, "_data");
+            WaitFor(() => status.Text == string.Format(Texts.GetString("TSSLSTATUS_TEXT_TRACK_NOT_IN_CUES_INDEXED"), 1) && grid.RowCount == 6);
+            Assert.Equal(new[] { "00:00:05", "00:00:03", "00:00:30" }, TrackDAL.GetTracksByStorageLabel("DiskC").Select(x => x.TrackDuration));
+        }
+    }
+
+    [Fact]
+    public void MainFormStartsEmptyThenSearchesAndSavesOnClose()
+    {
+        using (frmMain form = ShowMainForm())
+        {
             ToolStripItem status = Field<ToolStripItem>(form, "_statusLabel");
             HistoryComboBox search = Field<HistoryComboBox>(form, "_searchHistoryComboBox");
             Assert.Equal(Texts.GetString("TSSLSTATUS_TEXT_NO_DATA"), status.Text);
