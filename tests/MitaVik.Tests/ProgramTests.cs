@@ -106,6 +106,39 @@ public class ProgramTests
         Assert.Equal(321, config.ColumsList.Single(x => x.ColumnName == "TrackTitle").Width);
     }
 
+    /// <summary>
+    /// Runs the update check against a version file of that date and closes any box it shows.
+    /// </summary>
+    private static bool UpdatePromptShown(string latestVersionDate)
+    {
+        string file = Path.Combine(TestFiles.NewFolder(), "CheckVersion.xml");
+        File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><CheckVersion><LatestVersionDate>" + latestVersionDate
+            + "</LatestVersionDate><LatestVersionDownloadUri>http://www.mitavik.example/MitaVik.zip</LatestVersionDownloadUri><ForceUpdate>false</ForceUpdate></CheckVersion>");
+        bool shown = false;
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Text == Texts.GetString("COMMOM_SOFTWARE_NAME")).ToList())
+                {
+                    shown = true;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            new AutoUpdate(new Uri(file).AbsoluteUri, "1.0", new DateTime(2023, 11, 28)).CheckNewVersion();
+        }
+        return shown;
+    }
+
+    [Fact]
+    public void UpdateCheckAsksOnlyWhenTheReleaseIsNewer()
+    {
+        Assert.True(UpdatePromptShown("2024-05-01"));
+        Assert.False(UpdatePromptShown("2023-01-01"));
+        Assert.False(UpdatePromptShown("not a date"));
+    }
+
     [Fact]
     public void FolderWalkSeparatesCuesFromLooseAudioAndStopsOnCancel()
     {
