@@ -48,7 +48,7 @@ static class TestFiles
     /// </summary>
     public static void Flac(string path, int seconds)
     {
-        ulong bits = (44100UL << 44) | (1UL << 41) | (15UL << 36) | (ulong)(44100 * seconds);
+        ulong bits = (44100UL << 44) | (1UL << 41) | (15UL << 36) | 44100UL * (ulong)seconds;
         byte[] info = new byte[34];
         info[0] = 0x10; info[2] = 0x10;
         for (int i = 0; i < 8; i++) info[10 + i] = (byte)(bits >> (56 - 8 * i));
