@@ -89,8 +89,9 @@ namespace CueSharp
                         if (track != null)
                         {
                             string[] index = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                            if (index.Length > 1 && int.Parse(index[0]) == 0) track.Index00 = index[1];
-                            else if (index.Length > 1 && int.Parse(index[0]) == 1) track.Index01 = index[1];
+                            int number = index.Length > 1 ? int.Parse(index[0]) : -1;
+                            if (number == 0) track.Index00 = index[1];
+                            else if (number == 1) track.Index01 = index[1];
                         }
                         break;
                 }
