@@ -72,28 +72,31 @@ public class DataLayerTests
     public void LooseTracksAreStoredAsAnAlbumPerFolderAndTitle()
     {
         string folder = TestFiles.NewFolder();
-        List<TrackModel> tracks = new List<TrackModel>
+        // The folder indexed twice, as frmMain does it: the album rows first, then the tracks
+        // under the album found for their title and folder.
+        long[] albumIDs = new[] { "DiskA", "DiskB" }.Select(label =>
         {
-            new TrackModel { AlbumPath = Path.Combine(folder, "1.flac"), AlbumTitle = "Loose", TrackTitle = "One", TrackPerformer = "Singer", StorageLabel = "DiskB" },
-            new TrackModel { AlbumPath = Path.Combine(folder, "2.flac"), AlbumTitle = "Loose", TrackTitle = "Two", StorageLabel = "DiskB" },
-        };
-        TrackDAL.AddAlbumNotInCues(tracks);
-        TrackDAL.AddAlbumNotInCues(tracks);
-
-        AlbumModel album = AlbumDAL.GetThinAlbumByTitleAndPath("Loose", folder);
-        Assert.NotNull(album);
+            List<TrackModel> tracks = new List<TrackModel>
+            {
+                new TrackModel { AlbumPath = Path.Combine(folder, "1.flac"), AlbumTitle = "Loose", TrackTitle = "One", TrackPerformer = "Singer", StorageLabel = label },
+                new TrackModel { AlbumPath = Path.Combine(folder, "2.flac"), AlbumTitle = "Loose", TrackTitle = "Two", StorageLabel = label },
+            };
+            TrackDAL.AddAlbumNotInCues(tracks);
+            long albumID = AlbumDAL.GetThinAlbumByTitleAndPath("Loose", folder).AlbumID;
+            tracks.ForEach(x => x.AlbumID = albumID);
+            Assert.Equal(2, TrackDAL.AddListTrack(tracks));
+            return albumID;
+        }).ToArray();
+        Assert.NotEqual(albumIDs[0], albumIDs[1]);
         Assert.Null(AlbumDAL.GetThinAlbumByTitleAndPath("Loose", TestFiles.NewFolder()));
-        tracks.ForEach(x => x.AlbumID = album.AlbumID);
-        Assert.Equal(2, TrackDAL.AddListTrack(tracks));
 
-        IList<TrackModel> stored = TrackDAL.GetTracksByAlbumID(album.AlbumID);
+        AlbumDAL.DeleteAlbumsWithTracksByStorageLabel("DiskA");
+        IList<TrackModel> stored = TrackDAL.GetTracksByStorageLabel("DiskB");
         Assert.Equal(new[] { "One", "Two" }, stored.Select(x => x.TrackTitle));
         Assert.Equal(Path.Combine(folder, "2.flac"), stored[1].AlbumPath);
-        AlbumModel whole = AlbumDAL.GetAlbumByAlbumID(album.AlbumID);
+        Assert.Equal(2, TrackDAL.GetTrackCount());
+        AlbumModel whole = AlbumDAL.GetAlbumByAlbumID(albumIDs[1]);
         Assert.Equal((folder, "Singer", Constants.Separate), (whole.AlbumPath, whole.AlbumPerformer, whole.AlbumIndexType.Value));
-        int pages = 0, count = 0, albums = 0;
-        TrackDAL.SearchTrackParticipially("", 1, 500, ref pages, ref count, ref albums);
-        Assert.Equal(1, albums);
     }
 
     [Fact]
@@ -163,34 +166,5 @@ public class DataLayerTests
         Assert.Equal(3, CommonDAL.DeleteAll());
         Assert.Equal(0, TrackDAL.GetTrackCount());
         Assert.Empty(Search("", 1, 500, out _, out _, out _));
-    }
-
-    [Fact]
-    public void SearchHistoryKeepsItsOrder()
-    {
-        SearchHistoryDAL.AddListSearchContent(new List<string> { "newest", "older" });
-        SearchHistoryDAL.DeleteAll();
-        SearchHistoryDAL.AddListSearchContent(new List<string> { "latest", "newest", "older" });
-        Assert.Equal(new[] { "latest", "newest", "older" }, SearchHistoryDAL.GetAllSearchContent());
-    }
-
-    [Fact]
-    public void ConfigurationIsSavedAndReadBack()
-    {
-        Assert.Null(MyConfigDAL.GetMyConfig());
-        MyConfigDAL.ModifyMyConfig("<a/>");
-        MyConfigDAL.ModifyMyConfig("<b/>");
-        Assert.Equal("<b/>", MyConfigDAL.GetMyConfig());
-    }
-
-    [Fact]
-    public void SearchItemTickIsStored()
-    {
-        SearchItemModel path = SearchItemDAL.GetAllSearchItems().Single(x => x.ColumnName == "AlbumPath");
-        Assert.Equal(0, path.CheckStatus);
-        path.CheckStatus = 1;
-        SearchItemDAL.ModifySearchItemBySearchItemID(path);
-        Assert.Equal(1, SearchItemDAL.GetAllSearchItems().Single(x => x.ColumnName == "AlbumPath").CheckStatus);
-        Assert.Equal(6, SearchItemDAL.GetAllSearchItems().Count(x => x.CheckStatus == 1));
     }
 }

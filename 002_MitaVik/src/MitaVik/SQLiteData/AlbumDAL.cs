@@ -112,7 +112,7 @@ namespace MitaVik.SQLiteData
         }
 
         /// <summary>
-        /// 获取不在CUE中的曲目所属的专辑（只有ID和封面）
+        /// 获取不在CUE中的曲目所属的专辑，即最近创建的那个（只有ID和封面）
         /// </summary>
         /// <param name="title">专辑标题</param>
         /// <param name="folder">专辑所在的文件夹</param>
@@ -121,7 +121,7 @@ namespace MitaVik.SQLiteData
             using (SqliteConnection conn = CommonDAL.Open())
             {
                 return CommonDAL.Query<AlbumModel>(conn,
-                    "SELECT AlbumID, FrontCoverName, FrontCoverOriginalName FROM AlbumInfo WHERE AlbumTitle = ? AND AlbumPath = ?",
+                    "SELECT AlbumID, FrontCoverName, FrontCoverOriginalName FROM AlbumInfo WHERE AlbumTitle = ? AND AlbumPath = ? ORDER BY AlbumID DESC",
                     title ?? string.Empty, folder).FirstOrDefault();
             }
         }

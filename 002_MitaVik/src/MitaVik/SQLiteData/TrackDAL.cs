@@ -27,16 +27,12 @@ namespace MitaVik.SQLiteData
         }
 
         /// <summary>
-        /// 为不在CUE中的曲目按文件夹和专辑标题创建专辑（已有的不再创建）
+        /// 为不在CUE中的曲目按文件夹和专辑标题创建专辑（每次索引都创建，存储标签为本次的）
         /// </summary>
         public static void AddAlbumNotInCues(List<TrackModel> tracks)
         {
             foreach (var group in tracks.GroupBy(x => new { Title = x.AlbumTitle ?? string.Empty, Folder = Path.GetDirectoryName(x.AlbumPath) }))
             {
-                if (AlbumDAL.GetThinAlbumByTitleAndPath(group.Key.Title, group.Key.Folder) != null)
-                {
-                    continue;
-                }
                 TrackModel first = group.First();
                 AlbumModel album = new AlbumModel();
                 album.AlbumTitle = group.Key.Title;
