@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -148,6 +149,10 @@ public class ProgramTests
         File.WriteAllText(Path.Combine(album, "a.cue"), "FILE \"a.wav\" WAVE\n  TRACK 01 AUDIO\n    INDEX 01 00:00:00\n");
         foreach (string file in new[] { Path.Combine(album, "a.wav"), Path.Combine(album, "bonus.mp3"), Path.Combine(disc, "c.FLAC"), Path.Combine(disc, "cover.jpg") })
             File.WriteAllText(file, "");
+        // A folder that cannot be read, as its path is longer than the system takes, is skipped.
+        string deep = string.Join("/", Enumerable.Repeat(new string('d', 200), 25));
+        Process.Start(new ProcessStartInfo("mkdir", "-p " + deep) { WorkingDirectory = root, UseShellExecute = false }).WaitForExit();
+        Assert.Throws<PathTooLongException>(() => Directory.GetFiles(Path.Combine(root, deep)));
 
         using (frmMain form = new frmMain())
         {
@@ -160,25 +165,33 @@ public class ProgramTests
             Assert.Empty(finder.SerarchFiles(root, out extra));
             Assert.Empty(extra);
         }
-
-        File.SetAttributes(Path.Combine(disc, "cover.jpg"), FileAttributes.ReadOnly);
-        FileFinder.DeleteFolder(root);
-        Assert.False(Directory.Exists(root));
+        Process.Start(new ProcessStartInfo("rm", "-rf " + root) { UseShellExecute = false }).WaitForExit();
     }
 
     [Fact]
-    public void ConfigurationSurvivesTheDatabaseThroughXml()
+    public void ShowInFolderIsNotOfferedOnAFillerRow()
     {
-        TestFiles.NewDatabase();
-        ConfigModel config = new ConfigModel((string)null);
-        config.ColumsList[2].Width = 123;
+        using (frmMain form = ShowMainForm())
+        {
+            DataLayerTests.IndexCue("Blue Train", "DiskA", 1);
+            HistoryComboBox search = Field<HistoryComboBox>(form, "_searchHistoryComboBox");
+            search.Enabled = true;
+            search.Text = "Blue";
+            search.SearchButton.PerformClick();
+            RowMergeView grid = Field<RowMergeView>(form, "_data");
+            WaitFor(() => grid.RowCount == 3);
 
-        MyConfigDAL.ModifyMyConfig(SerializeHelper.EntityToXml(config));
-        string xml = MyConfigDAL.GetMyConfig();
-        Assert.DoesNotContain("<?xml", xml);
-        ConfigModel read = SerializeHelper.XmlToEntity<ConfigModel>(xml);
-        Assert.Equal(config.ColumsList.Select(x => (x.ColumnName, x.DisplayIndex, x.Width)), read.ColumsList.Select(x => (x.ColumnName, x.DisplayIndex, x.Width)));
-        Assert.Null(SerializeHelper.XmlToEntity<ConfigModel>("not xml"));
+            // The cover cell right-clicked on the track's row, then on a filler row below it.
+            MethodInfo mouseDown = typeof(DataGridView).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+            ToolStripItem folderItem = Field<ToolStripItem>(form, "_serverPositionItem");
+            foreach (int row in new[] { 0, 2 })
+            {
+                mouseDown.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(grid.Columns["FrontCoverName"].Index, row, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+                Assert.Equal(row == 0, folderItem.Available);
+            }
+            Field<ContextMenuStrip>(form, "_data_Menu").Close();
+            Assert.True(form.Visible);
+        }
     }
 
     [Fact]

@@ -44,7 +44,17 @@ namespace MitaVik.WinFormUI
             while (folders.Count != 0 && !_form.IsCancelIndex)
             {
                 string current = folders.Pop();
-                foreach (string file in Directory.GetFiles(current))
+                string[] files;
+                string[] subFolders;
+                try
+                {
+                    files = Directory.GetFiles(current);
+                    subFolders = Directory.GetDirectories(current);
+                }
+                //无法读取的文件夹（如System Volume Information）跳过
+                catch (UnauthorizedAccessException) { continue; }
+                catch (IOException) { continue; }
+                foreach (string file in files)
                 {
                     string extension = Path.GetExtension(file);
                     if (extension.Equals(".cue", StringComparison.OrdinalIgnoreCase))
@@ -56,7 +66,7 @@ namespace MitaVik.WinFormUI
                         audioList.Add(file);
                     }
                 }
-                foreach (string subFolder in Directory.GetDirectories(current))
+                foreach (string subFolder in subFolders)
                 {
                     folders.Push(subFolder);
                 }

@@ -25,9 +25,7 @@ namespace MitaVik.WinFormUI
             topmostForm.StartPosition = FormStartPosition.Manual;
 
             Rectangle rect = SystemInformation.VirtualScreen;
-            // Bottom is used for X and Right for Y; this only works while both land off every
-            // screen.
-            topmostForm.Location = new Point(rect.Bottom + 10, rect.Right + 10);
+            topmostForm.Location = new Point(rect.Right + 10, rect.Bottom + 10);
 
             topmostForm.Show();
             topmostForm.Focus();

@@ -1254,7 +1254,8 @@ namespace MitaVik.WinFormUI
                 _deleteChoicedItem.Visible = !isFrontCollumn;
 
                 //设置“服务器文件夹位置”菜单栏是否显示
-                _serverPositionItem.Visible = _data.SelectedRows.Count <= 1;
+                _serverPositionItem.Visible = _data.SelectedRows.Count <= 1
+                    && _data.Rows[e.RowIndex].Cells[EncodedStrings.GetString36()].Value.ToString() != EncodedStrings.GetString37();
 
                 //设置“查看当前专辑”菜单栏是否显示
                 _showSelectedAlbumItem.Visible = _data.SelectedRows.Count <= 1;
