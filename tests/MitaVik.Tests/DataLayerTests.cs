@@ -74,7 +74,8 @@ public class DataLayerTests
         string folder = TestFiles.NewFolder();
         // The folder indexed twice, as frmMain does it: the album rows first, then the tracks
         // under the album found for their title and folder.
-        long[] albumIDs = new[] { "DiskA", "DiskB" }.Select(label =>
+        List<long> albumIDs = new List<long>();
+        foreach (string label in new[] { "DiskA", "DiskB" })
         {
             List<TrackModel> tracks = new List<TrackModel>
             {
@@ -85,8 +86,8 @@ public class DataLayerTests
             long albumID = AlbumDAL.GetThinAlbumByTitleAndPath("Loose", folder).AlbumID;
             tracks.ForEach(x => x.AlbumID = albumID);
             Assert.Equal(2, TrackDAL.AddListTrack(tracks));
-            return albumID;
-        }).ToArray();
+            albumIDs.Add(albumID);
+        }
         Assert.NotEqual(albumIDs[0], albumIDs[1]);
         Assert.Null(AlbumDAL.GetThinAlbumByTitleAndPath("Loose", TestFiles.NewFolder()));
 

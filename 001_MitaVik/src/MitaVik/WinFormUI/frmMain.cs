@@ -1216,8 +1216,9 @@ namespace MitaVik.WinFormUI
         private void OnRightMenuPoped(object sender, DataGridViewCellMouseEventArgs e)
         {
             //点击补齐的空行（封面列除外）时，不做任何操作
-            if (e.RowIndex >= 0
-                && _data.Rows[e.RowIndex].Cells[EncodedStrings.GetString36()].Value.ToString() == EncodedStrings.GetString37()
+            bool isFiller = e.RowIndex >= 0
+                && _data.Rows[e.RowIndex].Cells[EncodedStrings.GetString36()].Value.ToString() == EncodedStrings.GetString37();
+            if (isFiller
                 && _data.Columns[e.ColumnIndex].Name != EncodedStrings.GetString112()
                 )
                 return;
@@ -1254,8 +1255,7 @@ namespace MitaVik.WinFormUI
                 _deleteChoicedItem.Visible = !isFrontCollumn;
 
                 //设置“服务器文件夹位置”菜单栏是否显示
-                _serverPositionItem.Visible = _data.SelectedRows.Count <= 1
-                    && _data.Rows[e.RowIndex].Cells[EncodedStrings.GetString36()].Value.ToString() != EncodedStrings.GetString37();
+                _serverPositionItem.Visible = _data.SelectedRows.Count <= 1 && !isFiller;
 
                 //设置“查看当前专辑”菜单栏是否显示
                 _showSelectedAlbumItem.Visible = _data.SelectedRows.Count <= 1;
