@@ -73,6 +73,15 @@ public class ProgramTests
             RowMergeView grid = Field<RowMergeView>(form, "_data");
             WaitFor(() => status.Text == string.Format(Texts.GetString("TSSLSTATUS_TEXT_TRACK_NOT_IN_CUES_INDEXED"), 1) && grid.RowCount == 6);
             Assert.Equal(new[] { "00:00:05", "00:00:03", "00:00:30" }, TrackDAL.GetTracksByStorageLabel("DiskC").Select(x => x.TrackDuration));
+
+            // A worker that fails ends like a cancel: a warning box shows and search is offered again.
+            HistoryComboBox search = Field<HistoryComboBox>(form, "_searchHistoryComboBox");
+            search.Enabled = false;
+            MethodInfo completed = typeof(frmMain).GetMethod("IndexingBackgroundWorkerCompletedHandler", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True(BoxShown(Texts.GetString("MEXBOX_TITLE_WARNING"), () => completed.Invoke(form,
+                new object[] { null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new IOException("disk gone"), false) })));
+            Assert.Equal(Texts.GetString("TSSLSTATUS_TEXT_CANCELED"), status.Text);
+            Assert.True(search.Enabled);
         }
     }
 
@@ -108,6 +117,28 @@ public class ProgramTests
     }
 
     /// <summary>
+    /// Runs the action and closes any box with that title that it shows; true when one showed.
+    /// </summary>
+    private static bool BoxShown(string title, Action action)
+    {
+        bool shown = false;
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Text == title).ToList())
+                {
+                    shown = true;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            action();
+        }
+        return shown;
+    }
+
+    /// <summary>
     /// Runs the update check against a version file of that date and closes any box it shows.
     /// </summary>
     private static bool UpdatePromptShown(string latestVersionDate)
@@ -115,21 +146,7 @@ public class ProgramTests
         string file = Path.Combine(TestFiles.NewFolder(), "CheckVersion.xml");
         File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><CheckVersion><LatestVersionDate>" + latestVersionDate
             + "</LatestVersionDate><LatestVersionDownloadUri>http://www.mitavik.example/MitaVik.zip</LatestVersionDownloadUri><ForceUpdate>false</ForceUpdate></CheckVersion>");
-        bool shown = false;
-        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-        {
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Text == Texts.GetString("COMMOM_SOFTWARE_NAME")).ToList())
-                {
-                    shown = true;
-                    box.Close();
-                }
-            };
-            timer.Start();
-            new AutoUpdate(new Uri(file).AbsoluteUri, "1.0", new DateTime(2023, 11, 28)).CheckNewVersion();
-        }
-        return shown;
+        return BoxShown(Texts.GetString("COMMOM_SOFTWARE_NAME"), () => new AutoUpdate(new Uri(file).AbsoluteUri, "1.0", new DateTime(2023, 11, 28)).CheckNewVersion());
     }
 
     [Fact]

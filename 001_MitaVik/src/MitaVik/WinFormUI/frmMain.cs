@@ -366,6 +366,17 @@ namespace MitaVik.WinFormUI
                 //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
                 UIThread(EnablePartial);
             }
+            // A failure inside the worker ends indexing as a cancel does, and its message is shown.
+            else if (e.Error != null)
+            {
+                UIThread(() =>
+                {
+                    SetDeletingStatus();
+                    EnablePartial();
+                    _statusLabel.Text = Resources.TSSLSTATUS_TEXT_CANCELED;
+                    MessageBox.Show(this, e.Error.Message, Resources.MEXBOX_TITLE_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                });
+            }
 
             //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
             UIThread(CancelHasDeleted);
@@ -947,8 +958,11 @@ namespace MitaVik.WinFormUI
         /// <param name="storageLabel">存储标签</param>
         private void DeleteAllAlbumComputationControl(string storageLabel)
         {
+            // The tracks deleted are counted from the track total before and after.
+            int deleteNum = TrackDAL.GetTrackCount();
             //删掉该存储标签下的所有专辑
             var list = AlbumDAL.DeleteAlbumsWithTracksByStorageLabel(storageLabel);
+            deleteNum -= TrackDAL.GetTrackCount();
             //从缓存里删除封面图片
             DeleteCoverList(list);
             //刷新显示
@@ -957,7 +971,7 @@ namespace MitaVik.WinFormUI
             //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
             UIThread(() =>
              {
-                 _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_TRACK_DELETED, list.Count);
+                 _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_TRACK_DELETED, deleteNum);
                  _progressBar.Style = ProgressBarStyle.Blocks;
                  _progressBar.Value = 0;
              });
