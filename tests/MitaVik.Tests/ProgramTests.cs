@@ -318,6 +318,36 @@ public class ProgramTests
             Assert.Equal("", inner.Text);
             box.Text = "DiskA";
             Assert.Equal("DiskA", box.Text);
+
+            // A target given after the form has loaded gets its moving frame when the box loses
+            // focus. Mono has no user32 ShowWindow, which the frame is shown with last.
+            TextBoxEx target = new TextBoxEx { Location = new System.Drawing.Point(0, 100) };
+            form.Controls.Add(target);
+            box.TargetTextBox = target;
+            List<Exception> errors = new List<Exception>();
+            ThreadExceptionEventHandler onError = (sender, e) => errors.Add(e.Exception);
+            Application.ThreadException += onError;
+            target.Controls.OfType<TextBox>().Single().Focus();
+            Application.ThreadException -= onError;
+            Assert.NotNull(Field<Form>(box, "target"));
+            Assert.All(errors, x => Assert.IsType<EntryPointNotFoundException>(x));
+        }
+    }
+
+    [Fact]
+    public void GridSelectsEveryRowButAFiller()
+    {
+        using (Form form = new Form())
+        {
+            RowMergeView grid = new RowMergeView();
+            form.Controls.Add(grid);
+            grid.Columns.Add("TrackID", "TrackID");
+            grid.Rows.Add(5L);
+            grid.Rows.Add(0L);
+            form.Show();
+            // The third row is the new row, whose TrackID cell has no value.
+            foreach (DataGridViewRow row in grid.Rows) row.Selected = true;
+            Assert.Equal(new[] { true, false, true }, grid.Rows.Cast<DataGridViewRow>().Select(x => x.Selected));
         }
     }
 }

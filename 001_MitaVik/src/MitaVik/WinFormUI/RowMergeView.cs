@@ -47,9 +47,9 @@ namespace MitaVik.WinFormUI
             {
                 cellPaintingArgs.CellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             }
-            Brush gridBrush = new SolidBrush(this.GridColor);
-            SolidBrush backGroundBrush = new SolidBrush(cellPaintingArgs.CellStyle.BackColor);
-            SolidBrush contentBrush = new SolidBrush(cellPaintingArgs.CellStyle.ForeColor);
+            using Brush gridBrush = new SolidBrush(this.GridColor);
+            using SolidBrush backGroundBrush = new SolidBrush(cellPaintingArgs.CellStyle.BackColor);
+            using SolidBrush contentBrush = new SolidBrush(cellPaintingArgs.CellStyle.ForeColor);
             int cellWidth;
             int upCount = 0;
             int downCount = 0;
@@ -61,7 +61,7 @@ namespace MitaVik.WinFormUI
                 // 窗体呈现的列宽
                 cellWidth = cellPaintingArgs.CellBounds.Width;
 
-                Pen gridLinePen = new Pen(gridBrush);
+                using Pen gridLinePen = new Pen(gridBrush);
 
                 string cellValue = cellPaintingArgs.Value == null ? string.Empty : cellPaintingArgs.Value.ToString().Trim( );
                 // 如果单元格的值为空, 则直接进行重绘, 无其他操作
@@ -247,7 +247,7 @@ namespace MitaVik.WinFormUI
                     double vRate = (image.Height * 1.0) / (cellHeight - 12);
                     double yRate = (vRate > hRate) ? vRate : hRate;
 
-                    Bitmap bmp = BitmapHelper.HighQualityCopyImage(image, (int)(image.Width / yRate), (int)(image.Height / yRate));
+                    using Bitmap bmp = BitmapHelper.HighQualityCopyImage(image, (int)(image.Width / yRate), (int)(image.Height / yRate));
                     int y1 = cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * ((int)upCount - 1) + 5 - cellPaintingArgs.CellBounds.Height;
                     // A run that starts above the visible area gives a negative y; the image is
                     // then drawn at the top, cropped by that amount.
@@ -302,13 +302,14 @@ namespace MitaVik.WinFormUI
         }
 
         /// <summary>
-        /// Rows whose sum column holds the single marker can never be selected. While the grid is
-        /// disposed its columns go before its rows, and those rows are left to the base class.
+        /// Rows whose sum column holds the single marker can never be selected; a row whose sum cell
+        /// has no value, such as the new row, can. While the grid is disposed its columns go before
+        /// its rows, and those rows are left to the base class.
         /// </summary>
         protected override void SetSelectedRowCore(int rowIndex, bool selected)
         {
             if (this.Columns.Contains(ConstString.COL_SUM_NAME_LONG)
-                && this.Rows[rowIndex].Cells[ConstString.COL_SUM_NAME_LONG].Value.ToString() == ConstString.COL_SUM_NAME_SINGLE)
+                && Convert.ToString(this.Rows[rowIndex].Cells[ConstString.COL_SUM_NAME_LONG].Value) == ConstString.COL_SUM_NAME_SINGLE)
             {
                 return;
             }

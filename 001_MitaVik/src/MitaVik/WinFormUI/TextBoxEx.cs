@@ -356,8 +356,8 @@ namespace MitaVik.WinFormUI
             // Placeholder text is applied once at load; it is not reapplied when focus leaves an
             // empty box.
             this.SpWaterMark();
-            // The overlay form and timer are built only when a target was set before load; Action
-            // relies on them existing.
+            // The overlay form and timer are built here when a target was set before load, and by
+            // Action when it was set later.
             if (this.targetTextBox != null)
             {
                 this.OpenMoveRect();
@@ -415,7 +415,7 @@ namespace MitaVik.WinFormUI
             // Layout is recomputed on every paint, so setting Height on a single-line box from
             // here can trigger further repaints.
             this.HandleImage();
-            this.DrawRoundBorder(e.ClipRectangle, e.Graphics);
+            this.DrawRoundBorder(this.ClientRectangle, e.Graphics);
             #endregion
             base.OnPaint(e);
         }
@@ -490,10 +490,10 @@ namespace MitaVik.WinFormUI
                         rectangle.Width - 3, rectangle.Height - 3));
                 }
                 else
-                    g.DrawPath(pen,
-                    GraphicsHelper.CreateRoundedPath
+                    using (GraphicsPath path = GraphicsHelper.CreateRoundedPath
                     (rectangle.X + 1, rectangle.Y + 1,
-                    rectangle.Width - 3, rectangle.Height - 2, this.radius));
+                    rectangle.Width - 3, rectangle.Height - 2, this.radius))
+                        g.DrawPath(pen, path);
             }
             Color col = this.shadowColor;
             if (!this.mouseEnter)
@@ -508,10 +508,10 @@ namespace MitaVik.WinFormUI
                         rectangle.Width - 1, rectangle.Height - 1));
                 }
                 else
-                    g.DrawPath(pen,
-                    GraphicsHelper.CreateRoundedPath(
+                    using (GraphicsPath path = GraphicsHelper.CreateRoundedPath(
                         rectangle.X, rectangle.Y,
-                    rectangle.Width - 2, rectangle.Height - 1, this.radius));
+                    rectangle.Width - 2, rectangle.Height - 1, this.radius))
+                        g.DrawPath(pen, path);
             }
         }
 
@@ -541,9 +541,10 @@ namespace MitaVik.WinFormUI
         public void OpenMoveRect()
         {
             this.timer = new System.Timers.Timer();
-            // 10 ms interval; Timers.Timer raises Elapsed on a thread-pool thread, not the UI
-            // thread.
+            // 10 ms interval; Elapsed is raised on the UI thread through this control, so ticks
+            // never overlap and the overlay is only touched from the thread that owns it.
             this.timer.Interval = 10;
+            this.timer.SynchronizingObject = this;
             this.timer.Elapsed += this.timer_Elapsed;
 
             this.target = new Form();
@@ -558,7 +559,10 @@ namespace MitaVik.WinFormUI
         {
             // Draws a frame the size of this control at the current offset inside the overlay
             // form, which is how the frame appears to travel.
-            e.Graphics.DrawRectangle(new Pen(this.ShadowColor, 2), new Rectangle(this.mt_form_basePoint.X, this.mt_form_basePoint.Y, this.Width - 1, this.Height - 1));
+            using (Pen pen = new Pen(this.ShadowColor, 2))
+            {
+                e.Graphics.DrawRectangle(pen, new Rectangle(this.mt_form_basePoint.X, this.mt_form_basePoint.Y, this.Width - 1, this.Height - 1));
+            }
         }
 
 
@@ -599,6 +603,10 @@ namespace MitaVik.WinFormUI
         {
             if (this.TargetTextBox != null)
             {//获取目标地址x,y
+                if (this.target == null)
+                {
+                    this.OpenMoveRect();
+                }
                 // Both corners are converted to screen coordinates, because the overlay is a
                 // top-level form placed in screen space.
                 this.mt_basePoint = this.Parent.PointToScreen(new Point(this.Left, this.Top));
@@ -776,8 +784,7 @@ namespace MitaVik.WinFormUI
                 case RelativePosition.Aligned:
                     break;
             }
-            // Called from the timer thread; it asks the overlay to repaint with the updated
-            // offset.
+            // Asks the overlay to repaint with the updated offset.
             this.target.Invalidate();
 
         }
@@ -803,8 +810,8 @@ namespace MitaVik.WinFormUI
                     this.mt_form_basePoint.Y = 0;
                     this.timer.Stop();
                     this.target.Invalidate();
-                    // Hide must run on the UI thread that owns the overlay, hence Invoke from the
-                    // timer thread.
+                    // Hide runs on the UI thread that owns the overlay, where Elapsed already
+                    // arrives.
                     this.target.Invoke(new System.Threading.ThreadStart(this.Hide));
                 }
             }
@@ -868,6 +875,11 @@ namespace MitaVik.WinFormUI
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.timer != null))
+            {
+                this.timer.Dispose();
+                this.target.Dispose();
             }
             base.Dispose(disposing);
         }
