@@ -263,6 +263,11 @@ public class ProgramTests
         table.Rows.Add("y");
         Assert.True(loaded.SaveDataTableToNode("/Root", table));
         Assert.Equal(new object[] { "x", "y" }, new XmlHelper(path).GetDataTableColToArray("/Root", "Name").ToArray());
+        // A table read back from its file belongs to a DataSet already, and is saved all the same.
+        string tableFile = Path.Combine(TestFiles.NewFolder(), "table.xml");
+        Assert.True(loaded.SaveDataTableToXmlFile(table, tableFile));
+        Assert.True(loaded.SaveDataTableToXmlFile(loaded.ReadXmlFileToDataTable(tableFile), tableFile));
+        Assert.Equal(2, loaded.ReadXmlFileToDataTable(tableFile).Rows.Count);
 
         XmlHelper fromStream = new XmlHelper(new MemoryStream(Encoding.UTF8.GetBytes("<CheckVersion><ForceUpdate>true</ForceUpdate></CheckVersion>")));
         Assert.Equal("true", fromStream.GetPathNodeValue("/CheckVersion/ForceUpdate"));

@@ -76,9 +76,7 @@ namespace AppCore
             int altR = altColor.R;
             int altG = altColor.G;
             int altB = altColor.B;
-            // Alpha moves away from altColor rather than toward it, so the result is clamped to
-            // 255 below.
-            int resultA = (int) Math.Abs( beginA + ( ( beginA - altA ) * newSpeed ) );
+            int resultA = (int) Math.Abs( beginA - ( ( beginA - altA ) * newSpeed ) );
             int resultR = (int) Math.Abs( beginR - ( ( beginR - altR ) * newSpeed ) );
             int resultG = (int) Math.Abs( beginG - ( ( beginG - altG ) * newSpeed ) );
             int resultB = (int) Math.Abs( beginB - ( ( beginB - altB ) * newSpeed ) );

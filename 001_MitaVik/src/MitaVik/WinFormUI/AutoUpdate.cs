@@ -35,7 +35,7 @@ namespace MitaVik.WinFormUI
         {
             try
             {
-                WebClient webClient = new WebClient();
+                using (WebClient webClient = new WebClient())
                 using (MemoryStream stream = new MemoryStream(webClient.DownloadData(this._checkVersionURL)))
                 {
                     XmlHelper helper = new XmlHelper(stream);

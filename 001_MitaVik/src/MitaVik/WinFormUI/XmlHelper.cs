@@ -492,9 +492,9 @@ namespace MitaVik.WinFormUI
             try
             {
                 DataSet ds = new DataSet();
-                // A DataTable can belong to only one DataSet, so a table already in another set
-                // makes Add throw and this method return false.
-                ds.Tables.Add(dt);
+                // A DataTable can belong to only one DataSet, so a copy is written; the table itself
+                // may already be in another set, such as one saved before or read from a file.
+                ds.Tables.Add(dt.Copy());
                 ds.WriteXml(sXmlFile, XmlWriteMode.WriteSchema);
                 return true;
             }

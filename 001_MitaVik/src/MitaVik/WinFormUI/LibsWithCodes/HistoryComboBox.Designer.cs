@@ -84,8 +84,10 @@ namespace MitaVik.WinFormUI.LibsWithCodes
 
         private void ShowSearchOptionDialog(object sender, EventArgs e)
         {
-            var searchOption = new frmSearchOption();
-            searchOption.ShowDialog();
+            using (var searchOption = new frmSearchOption())
+            {
+                searchOption.ShowDialog();
+            }
         }
 
         #region Component Designer generated code
