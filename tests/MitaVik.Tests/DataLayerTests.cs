@@ -32,7 +32,7 @@ public class DataLayerTests
         TestFiles.Wav(Path.Combine(folder, title + ".wav"), trackCount * 10 + 5);
         AlbumModel album = new AlbumModel
         {
-            AlbumCueSheep = new CueSheet(cuePath, Encoding.UTF8),
+            AlbumCueSheet = new CueSheet(cuePath, Encoding.UTF8),
             AlbumPath = cuePath,
             FrontCoverName = front,
             StorageLabel = label,

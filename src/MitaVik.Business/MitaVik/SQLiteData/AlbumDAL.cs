@@ -30,7 +30,7 @@ namespace MitaVik.SQLiteData
             {
                 foreach (AlbumModel album in albums)
                 {
-                    CueSheet sheet = album.AlbumCueSheep;
+                    CueSheet sheet = album.AlbumCueSheet;
                     album.AlbumCatalog = sheet.Catalog;
                     album.AlbumTitle = sheet.Title ?? string.Empty;
                     album.AlbumPerformer = sheet.Performer ?? string.Empty;

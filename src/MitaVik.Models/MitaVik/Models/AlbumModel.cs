@@ -58,7 +58,7 @@ namespace MitaVik.Models
                             string introduction,
                             string storageLabel)
         {
-            // Every field except the cue sheet is set here, so AlbumCueSheep stays null until it
+            // Every field except the cue sheet is set here, so AlbumCueSheet stays null until it
             // is assigned separately.
             this._albumID = albumID;
             this._albumCatalog = albumCatalog;
@@ -86,7 +86,7 @@ namespace MitaVik.Models
         /// <param name="sourceModel">源模型</param>
         public AlbumModel(AlbumModel sourceModel)
         {
-            // This copies field by field, and AlbumCueSheep is not copied, so the copy's cue sheet
+            // This copies field by field, and AlbumCueSheet is not copied, so the copy's cue sheet
             // is null. Strings are immutable, so sharing them with the source is harmless.
             _albumID = sourceModel._albumID;
             _albumCatalog = sourceModel._albumCatalog;
@@ -324,14 +324,14 @@ namespace MitaVik.Models
         /// This is the parsed CueSharp sheet. Neither constructor sets it, and the copy constructor
         /// does not carry it over.
         /// </summary>
-        private CueSheet _albumCueSheep = null;
+        private CueSheet _albumCueSheet = null;
         /// <summary>
         /// 专辑CUE数据
         /// </summary>
-        public CueSheet AlbumCueSheep
+        public CueSheet AlbumCueSheet
         {
-            get { return _albumCueSheep; }
-            set { _albumCueSheep = value; }
+            get { return _albumCueSheet; }
+            set { _albumCueSheet = value; }
         }
 
         #endregion ---- 入口参数 ----

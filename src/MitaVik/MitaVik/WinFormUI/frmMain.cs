@@ -187,7 +187,7 @@ namespace MitaVik.WinFormUI
                     //构造专辑对象
                     AlbumModel albumModel = new AlbumModel();
                     //先赋值专辑对象里的属性
-                    albumModel.AlbumCueSheep = sheet;
+                    albumModel.AlbumCueSheet = sheet;
                     albumModel.AlbumPath = cuePath;
                     // ProcessFrontCover fills both names through out; the thumbnail name goes to
                     // FrontCoverName and the uncompressed copy's name to FrontCoverOriginalName,
