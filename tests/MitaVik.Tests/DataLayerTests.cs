@@ -44,7 +44,7 @@ public class DataLayerTests
     private static IList<TrackModel> Search(string keyword, int page, int pageSize, out int totalPages, out int trackCount, out int albumCount)
     {
         totalPages = trackCount = albumCount = -1;
-        return TrackDAL.SearchTrackParticipially(CommonDAL.SqliteEscape(keyword), page, pageSize, ref totalPages, ref trackCount, ref albumCount);
+        return TrackDAL.SearchTrackByPage(CommonDAL.SqliteEscape(keyword), page, pageSize, ref totalPages, ref trackCount, ref albumCount);
     }
 
     [Fact]

@@ -175,11 +175,11 @@ public class ProgramTests
         {
             FileFinder finder = new FileFinder(form);
             List<string> extra;
-            Assert.Equal(new[] { Path.Combine(album, "a.cue") }, finder.SerarchFiles(root, out extra));
+            Assert.Equal(new[] { Path.Combine(album, "a.cue") }, finder.SearchFiles(root, out extra));
             Assert.Equal(new[] { Path.Combine(album, "bonus.mp3"), Path.Combine(disc, "c.FLAC") }, extra.OrderBy(x => x));
 
             typeof(frmMain).GetMethod("OnCancelClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-            Assert.Empty(finder.SerarchFiles(root, out extra));
+            Assert.Empty(finder.SearchFiles(root, out extra));
             Assert.Empty(extra);
         }
         Process.Start(new ProcessStartInfo("rm", "-rf " + root) { UseShellExecute = false }).WaitForExit();

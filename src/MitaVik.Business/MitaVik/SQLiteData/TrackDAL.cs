@@ -81,7 +81,7 @@ namespace MitaVik.SQLiteData
         /// <param name="totalPages">总页数</param>
         /// <param name="trackCount">找到的曲目数</param>
         /// <param name="albumCount">找到的专辑数</param>
-        public static IList<TrackModel> SearchTrackParticipially(string keyword, int page, int pageSize, ref int totalPages, ref int trackCount, ref int albumCount)
+        public static IList<TrackModel> SearchTrackByPage(string keyword, int page, int pageSize, ref int totalPages, ref int trackCount, ref int albumCount)
         {
             string where = string.Empty;
             object[] values = new object[0];

@@ -34,7 +34,7 @@ namespace MitaVik.WinFormUI
         /// <param name="folder">文件夹</param>
         /// <param name="extraList">不在cue中的音乐文件</param>
         /// <returns>cue文件</returns>
-        public List<string> SerarchFiles(string folder, out List<string> extraList)
+        public List<string> SearchFiles(string folder, out List<string> extraList)
         {
             List<string> cueList = new List<string>();
             List<string> audioList = new List<string>();

@@ -76,7 +76,7 @@ namespace MitaVik.WinFormUI
             this._data.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.OnCellBeginEdit);
             this._data.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnCellDoubleClick);
             this._data.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.OnCellFormatting);
-            this._data.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnRightMenuPoped);
+            this._data.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnRightMenuPopped);
             this._data.CellToolTipTextNeeded += new System.Windows.Forms.DataGridViewCellToolTipTextNeededEventHandler(this.OnCellToolTipTextNeeded);
             this._data.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.OnColumnWidthChanged);
             // 

@@ -584,7 +584,7 @@ namespace MitaVik.WinFormUI
             // the UIThread callback.
             ThreadStart searchThreadStart = new ThreadStart(() =>
             {
-                IList<TrackModel> results = TrackDAL.SearchTrackParticipially(keyword, pageNumber, Page, ref totalPages, ref trackCount, ref albumCount);
+                IList<TrackModel> results = TrackDAL.SearchTrackByPage(keyword, pageNumber, Page, ref totalPages, ref trackCount, ref albumCount);
                 RefreshShow(results);
 
                 //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
@@ -640,7 +640,7 @@ namespace MitaVik.WinFormUI
 
             // The search always starts at page 1 with the current search text, so after indexing
             // or deleting the grid returns to the first page of the last search.
-            IList<TrackModel> tracks = TrackDAL.SearchTrackParticipially(_searchContent, 1, Page, ref totalPages, ref trackCount, ref albumCount);
+            IList<TrackModel> tracks = TrackDAL.SearchTrackByPage(_searchContent, 1, Page, ref totalPages, ref trackCount, ref albumCount);
             RefreshShow(tracks);
 
             //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
@@ -1084,8 +1084,8 @@ namespace MitaVik.WinFormUI
 
                     // The folder walk runs on its own thread; it then starts the BackgroundWorker
                     // that does the parsing and database writes.
-                    ParameterizedThreadStart seartFilesTheadStart = new ParameterizedThreadStart(FolderSearchWork);
-                    _setupThread = new Thread(seartFilesTheadStart);
+                    ParameterizedThreadStart searchFilesThreadStart = new ParameterizedThreadStart(FolderSearchWork);
+                    _setupThread = new Thread(searchFilesThreadStart);
                     _setupThread.Start(albumPath);
                     _btnCancel.Enabled = true;
                 }
@@ -1101,7 +1101,7 @@ namespace MitaVik.WinFormUI
             FileFinder finder = new FileFinder(this);
             // FileFinder receives the form, and _isCanceled below is checked after the walk, so a
             // cancel pressed during the walk is expected to end the search early.
-            _cueList = finder.SerarchFiles(albumPath.ToString(), out _extraList);
+            _cueList = finder.SearchFiles(albumPath.ToString(), out _extraList);
 
             //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
             UIThread(SetIndexingStatus);
@@ -1227,7 +1227,7 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// 右键单击datagridview,弹出快捷菜单
         /// </summary>
-        private void OnRightMenuPoped(object sender, DataGridViewCellMouseEventArgs e)
+        private void OnRightMenuPopped(object sender, DataGridViewCellMouseEventArgs e)
         {
             //点击补齐的空行（封面列除外）时，不做任何操作
             bool isFiller = e.RowIndex >= 0
@@ -1251,10 +1251,10 @@ namespace MitaVik.WinFormUI
                     _data.CurrentCell = cellSelected;
                 }
 
-                bool isFrontCollumn = _data.Columns[e.ColumnIndex].Name == EncodedStrings.GetString112();
+                bool isFrontColumn = _data.Columns[e.ColumnIndex].Name == EncodedStrings.GetString112();
 
                 //设置“查看专辑大图”菜单栏是否显示
-                if (!isFrontCollumn
+                if (!isFrontColumn
                     || Path.GetFileName(cellSelected.Value.ToString()).StartsWith(NO_PHOTO_FILE_NAME)
                     || _data.SelectedRows.Count > 1)
                 {
@@ -1266,7 +1266,7 @@ namespace MitaVik.WinFormUI
                 }
 
                 //设置“删除选中内容”菜单栏是否显示
-                _deleteChoicedItem.Visible = !isFrontCollumn;
+                _deleteChoicedItem.Visible = !isFrontColumn;
 
                 //设置“服务器文件夹位置”菜单栏是否显示
                 _serverPositionItem.Visible = _data.SelectedRows.Count <= 1 && !isFiller;
@@ -1278,7 +1278,7 @@ namespace MitaVik.WinFormUI
                 _albumIntroductionItem.Visible = _data.SelectedRows.Count <= 1;
 
                 //设置“打开播放列表”菜单栏是否显示
-                _playImportedChoicedItem.Visible = !isFrontCollumn;
+                _playImportedChoicedItem.Visible = !isFrontColumn;
 
                 // This is a database lookup on every right click, used only to hide the
                 // introduction item for albums without one.
@@ -1289,7 +1289,7 @@ namespace MitaVik.WinFormUI
                 }
 
                 //设置“复制选中内容”菜单栏是否显示
-                if (isFrontCollumn
+                if (isFrontColumn
                     && Path.GetFileName(cellSelected.Value.ToString()).StartsWith(NO_PHOTO_FILE_NAME))
                 {
                     _copySelectedItem.Visible = false;
