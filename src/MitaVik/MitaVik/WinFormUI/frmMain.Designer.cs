@@ -110,7 +110,7 @@ namespace MitaVik.WinFormUI
             // 
             this._serverPositionItem.Name = EncodedStrings.GetString131();
             resources.ApplyResources(this._serverPositionItem, EncodedStrings.GetString131());
-            this._serverPositionItem.Click += new System.EventHandler(this.OnAccountParentalFolderComputationClicked);
+            this._serverPositionItem.Click += new System.EventHandler(this.OnServerPositionClicked);
             // 
             // _playImportedChoicedItem
             // 
@@ -140,7 +140,7 @@ namespace MitaVik.WinFormUI
             // 
             this._gotoMediaPlayer.Name = EncodedStrings.GetString136();
             resources.ApplyResources(this._gotoMediaPlayer, EncodedStrings.GetString136());
-            this._gotoMediaPlayer.Click += new System.EventHandler(this.OnShowAccordToSavePositonClicked);
+            this._gotoMediaPlayer.Click += new System.EventHandler(this.OnShowByStorageLabelClicked);
             // 
             // _statusStrip
             // 

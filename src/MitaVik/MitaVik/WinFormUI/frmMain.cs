@@ -44,7 +44,7 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// 每页显示的曲目数
         /// </summary>
-        private const int Page = 500;
+        private const int PageSize = 500;
         /// <summary>
         /// 按下“取消”按钮
         /// </summary>
@@ -65,7 +65,7 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// 写入数据库时使用的锁
         /// </summary>
-        private readonly object _progressReport = new object();
+        private readonly object _databaseLock = new object();
 
         /// <summary>
         /// 说明文件的名称
@@ -218,7 +218,7 @@ namespace MitaVik.WinFormUI
 
             // The insert runs under the lock and rechecks cancellation inside it, so a cancel that
             // lands between the loop and the write still prevents the database insert.
-            lock (_progressReport)
+            lock (_databaseLock)
             {
                 if (!_worker.CancellationPending)
                 {
@@ -584,7 +584,7 @@ namespace MitaVik.WinFormUI
             // the UIThread callback.
             ThreadStart searchThreadStart = new ThreadStart(() =>
             {
-                IList<TrackModel> results = TrackDAL.SearchTrackByPage(keyword, pageNumber, Page, ref totalPages, ref trackCount, ref albumCount);
+                IList<TrackModel> results = TrackDAL.SearchTrackByPage(keyword, pageNumber, PageSize, ref totalPages, ref trackCount, ref albumCount);
                 RefreshShow(results);
 
                 //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
@@ -640,7 +640,7 @@ namespace MitaVik.WinFormUI
 
             // The search always starts at page 1 with the current search text, so after indexing
             // or deleting the grid returns to the first page of the last search.
-            IList<TrackModel> tracks = TrackDAL.SearchTrackByPage(_searchContent, 1, Page, ref totalPages, ref trackCount, ref albumCount);
+            IList<TrackModel> tracks = TrackDAL.SearchTrackByPage(_searchContent, 1, PageSize, ref totalPages, ref trackCount, ref albumCount);
             RefreshShow(tracks);
 
             //由于产生_worker的异步线程中不能操作UI，这里利用UIThread解决
@@ -998,10 +998,10 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// 删除缓存里的封面图片
         /// </summary>
-        /// <param name="albumIDs"></param>
-        private void DeleteCoverList(IList<CoverModel> albumIDs)
+        /// <param name="covers"></param>
+        private void DeleteCoverList(IList<CoverModel> covers)
         {
-            foreach (var item in albumIDs)
+            foreach (var item in covers)
             {
                 //如果存在专辑封面旧图
                 if (!String.IsNullOrEmpty(item.FrontCoverName))
@@ -1176,29 +1176,29 @@ namespace MitaVik.WinFormUI
                 && _data.Columns[e.ColumnIndex].Name == EncodedStrings.GetString112()
                 && e.RowIndex != -1)
             {
-                // Shows the cover file names as the tooltip; whichever name cell is non-null is
-                // used, and the second check wins when both are set.
-                var path = ((RowMergeView)sender).Rows[e.RowIndex].Cells[EncodedStrings.GetString113()].Value.ToString();
+                // Shows the album title as the tooltip, under the performer or catalog; whichever
+                // of those cells is non-null is used, and the second check wins when both are set.
+                var albumTitle = ((RowMergeView)sender).Rows[e.RowIndex].Cells[EncodedStrings.GetString113()].Value.ToString();
 
                 string tips = null;
-                var oriPath = ((RowMergeView)sender).Rows[e.RowIndex].Cells[EncodedStrings.GetString114()].Value;
-                var oldpath = ((RowMergeView)sender).Rows[e.RowIndex].Cells[EncodedStrings.GetString115()].Value;
+                var albumPerformer = ((RowMergeView)sender).Rows[e.RowIndex].Cells[EncodedStrings.GetString114()].Value;
+                var albumCatalog = ((RowMergeView)sender).Rows[e.RowIndex].Cells[EncodedStrings.GetString115()].Value;
 
-                if (oriPath != null)
+                if (albumPerformer != null)
                 {
-                    tips = oriPath.ToString();
+                    tips = albumPerformer.ToString();
                 }
-                if (oldpath != null)
+                if (albumCatalog != null)
                 {
-                    tips = oldpath.ToString();
+                    tips = albumCatalog.ToString();
                 }
                 if (String.IsNullOrEmpty(tips))
                 {
-                    e.ToolTipText = path;
+                    e.ToolTipText = albumTitle;
                 }
                 else
                 {
-                    e.ToolTipText = string.Format(EncodedStrings.GetString116(), tips, path);
+                    e.ToolTipText = string.Format(EncodedStrings.GetString116(), tips, albumTitle);
                 }
             }
         }
@@ -1334,13 +1334,13 @@ namespace MitaVik.WinFormUI
         /// </summary>
         private void OnShowBigPhotoClick(object sender, EventArgs e)
         {
-            object a = _data.Rows[_data.CurrentCell.RowIndex].Cells[EncodedStrings.GetString119()].Value;
+            object originalCoverName = _data.Rows[_data.CurrentCell.RowIndex].Cells[EncodedStrings.GetString119()].Value;
 
-            if (a != null)
+            if (originalCoverName != null)
             {
                 try
                 {
-                    Process.Start(Path.Combine(AlbumBLL.ACTUAL_ORIGINAL_FOLDER, a.ToString()));
+                    Process.Start(Path.Combine(AlbumBLL.ACTUAL_ORIGINAL_FOLDER, originalCoverName.ToString()));
                 }
                 catch
                 {
@@ -1367,7 +1367,7 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// “按存储标签查看”菜单单击Handler
         /// </summary>
-        private void OnShowAccordToSavePositonClicked(object sender, EventArgs e)
+        private void OnShowByStorageLabelClicked(object sender, EventArgs e)
         {
             var list = TrackDAL.GetTracksByStorageLabel(_data.Rows[_data.CurrentCell.RowIndex].Cells[EncodedStrings.GetString120()].Value as string);
             RefreshShow(list);
@@ -1446,7 +1446,7 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// “服务器文件夹位置”菜单单击Handler
         /// </summary>
-        private void OnAccountParentalFolderComputationClicked(object sender, EventArgs e)
+        private void OnServerPositionClicked(object sender, EventArgs e)
         {
             // The cast requires a real track ID; filler rows are blocked earlier by the
             // right-click handler.
@@ -1562,13 +1562,12 @@ namespace MitaVik.WinFormUI
             _myConfig = SerializeHelper.XmlToEntity<ConfigModel>(myConfig) ?? new ConfigModel((string)null);
 
             //载入数据库中的索引数量
-            int currentIndexNum = 0;
-            // Statistics returns the track count and outputs the album count; totalPage here
-            // actually holds the track count.
-            int totalPage = Statistics(out currentIndexNum);
+            int albumCount = 0;
+            // Statistics returns the track count and outputs the album count.
+            int trackCount = Statistics(out albumCount);
 
             //如果没有查找到任何索引数据，粗暴地禁用掉查找工具栏
-            if (totalPage == 0)
+            if (trackCount == 0)
             {
                 //禁用查找区域中的查找工具栏
                 _statusLabel.Text = Resources.TSSLSTATUS_TEXT_NO_DATA;
@@ -1579,9 +1578,9 @@ namespace MitaVik.WinFormUI
             //否则正常显示数据
             else
             {
-                // Example: with Page 500 and 120 tracks this reports 120 shown of 120; with 800
+                // Example: with PageSize 500 and 120 tracks this reports 120 shown of 120; with 800
                 // tracks it reports 500 of 800.
-                _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_TRACK_SHOWN_TOTAL, ((Page > totalPage) ? totalPage : Page), totalPage, currentIndexNum);
+                _statusLabel.Text = string.Format(Resources.TSSLSTATUS_TEXT_TRACK_SHOWN_TOTAL, ((PageSize > trackCount) ? trackCount : PageSize), trackCount, albumCount);
             }
         }
 
