@@ -114,7 +114,7 @@ namespace MitaVik.WinFormUI.LibsWithCodes
         private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.Button btnSearchOption;
 
-        //存储播放列表的下拉项的集合
+        //存储搜索历史的下拉项的集合
         public List<string> DropDownItems
         {
             get
@@ -131,14 +131,14 @@ namespace MitaVik.WinFormUI.LibsWithCodes
             }
         }
 
-        //存储“前进”方向的历史记录
-        private Stack<string> backForwardTrace = new Stack<string>(maxItemCount);
+        //存储“后退”时返回的历史记录
+        private Stack<string> backTrace = new Stack<string>(maxItemCount);
 
-        //存储“后退”方法的历史记录
-        private Stack<string> backBackwardTrace = new Stack<string>(maxItemCount);
+        //存储“前进”时返回的历史记录
+        private Stack<string> forwardTrace = new Stack<string>(maxItemCount);
 
-        //当前正在浏览的播放列表索引
-        private string currentPlaylist = string.Empty;
+        //当前的搜索内容
+        private string currentSearchText = string.Empty;
         #endregion
     }
 }

@@ -36,10 +36,10 @@ namespace MitaVik.WinFormUI.LibsWithCodes
         {
             if (this.goSearch != null)
             {
-                this.backForwardTrace.Push(this.currentPlaylist);
-                string playlist = this.backBackwardTrace.Pop();
-                this.tbSearch.Text = playlist;
-                this.currentPlaylist = playlist;
+                this.backTrace.Push(this.currentSearchText);
+                string searchText = this.forwardTrace.Pop();
+                this.tbSearch.Text = searchText;
+                this.currentSearchText = searchText;
                 this.goSearch(sender, e);
             }
             ButtonStateSwitch();
@@ -53,10 +53,10 @@ namespace MitaVik.WinFormUI.LibsWithCodes
         {
             if (this.goSearch != null)
             {
-                this.backBackwardTrace.Push(this.currentPlaylist);
-                string playlist = this.backForwardTrace.Pop();
-                this.tbSearch.Text = playlist;
-                this.currentPlaylist = playlist;
+                this.forwardTrace.Push(this.currentSearchText);
+                string searchText = this.backTrace.Pop();
+                this.tbSearch.Text = searchText;
+                this.currentSearchText = searchText;
                 this.goSearch(sender, e);
             }
             ButtonStateSwitch();
@@ -67,24 +67,24 @@ namespace MitaVik.WinFormUI.LibsWithCodes
         /// </summary>
         private void ClickSearchButton(object sender, EventArgs e)
         {
-            string playlist = this.tbSearch.Text;
-            if (!string.IsNullOrEmpty(playlist))
+            string searchText = this.tbSearch.Text;
+            if (!string.IsNullOrEmpty(searchText))
             {
                 // A new distinct search records the previous one for Back and discards the forward
                 // trail, as in browser history; an empty first search records nothing.
-                if (playlist != this.currentPlaylist && !string.IsNullOrEmpty(this.currentPlaylist))
+                if (searchText != this.currentSearchText && !string.IsNullOrEmpty(this.currentSearchText))
                 {
-                    this.backForwardTrace.Push(this.currentPlaylist);
-                    this.backBackwardTrace.Clear();
+                    this.backTrace.Push(this.currentSearchText);
+                    this.forwardTrace.Clear();
                 }
 
-                this.tbSearch.AutoCompleteCustomSource.Add(playlist);
+                this.tbSearch.AutoCompleteCustomSource.Add(searchText);
                 // Removing before inserting at index 0 keeps each text once in the list, most
                 // recent first.
-                this.tbSearch.Items.Remove(playlist);
-                this.tbSearch.Items.Insert(0, playlist);
-                this.tbSearch.Text = playlist;
-                this.currentPlaylist = playlist;
+                this.tbSearch.Items.Remove(searchText);
+                this.tbSearch.Items.Insert(0, searchText);
+                this.tbSearch.Text = searchText;
+                this.currentSearchText = searchText;
                 ButtonStateSwitch();
             }
 
@@ -102,7 +102,7 @@ namespace MitaVik.WinFormUI.LibsWithCodes
         /// </summary>
         private void ButtonStateSwitch()
         {
-            if (this.backForwardTrace.Count == 0)
+            if (this.backTrace.Count == 0)
             {
                 this.butBack.Enabled = false;
             }
@@ -111,7 +111,7 @@ namespace MitaVik.WinFormUI.LibsWithCodes
                 this.butBack.Enabled = true;
             }
 
-            if (this.backBackwardTrace.Count == 0)
+            if (this.forwardTrace.Count == 0)
             {
                 this.butForward.Enabled = false;
             }
