@@ -11,9 +11,9 @@ namespace MitaVik.WinFormUI
     public class AutoUpdate
     {
         private static readonly string rootName = ConstString.CHECK_VERSION_ROOT;
-        private static readonly string registryNodeName = ConstString.CHECK_VERSION_ROOT_UPDATE;
+        private static readonly string latestVersionDateNodeName = ConstString.LATEST_VERSION_DATE;
         private static readonly string latestVersionDownloadUriNodeName = ConstString.LATEST_VERSION_DOWNLOAD_URI;
-        private static readonly string wheterForceUpgradeNodeName = ConstString.FORCE_UPDATE;
+        private static readonly string forceUpdateNodeName = ConstString.FORCE_UPDATE;
         private string _checkVersionURL;
         private string _downloadUrl;
         private string _strCurrentVersion;
@@ -39,7 +39,7 @@ namespace MitaVik.WinFormUI
                 using (MemoryStream stream = new MemoryStream(webClient.DownloadData(this._checkVersionURL)))
                 {
                     XmlHelper helper = new XmlHelper(stream);
-                    string pathNode = EncodedStrings.GetString30() + rootName + EncodedStrings.GetString30() + registryNodeName;
+                    string pathNode = EncodedStrings.GetString30() + rootName + EncodedStrings.GetString30() + latestVersionDateNodeName;
                     DateTime time = Convert.ToDateTime(helper.GetPathNodeValue(pathNode));
                     // A newer release is found by comparing the remote date with the build date,
                     // not the version string.
@@ -47,7 +47,7 @@ namespace MitaVik.WinFormUI
                     {
                         this._downloadUrl = helper.GetPathNodeValue(EncodedStrings.GetString30() + rootName + EncodedStrings.GetString30() + latestVersionDownloadUriNodeName);
                         // A missing or unreadable force flag counts as forcing the update.
-                        if (!bool.TryParse(helper.GetPathNodeValue(EncodedStrings.GetString30() + rootName + EncodedStrings.GetString30() + wheterForceUpgradeNodeName), out this._forceUpdate))
+                        if (!bool.TryParse(helper.GetPathNodeValue(EncodedStrings.GetString30() + rootName + EncodedStrings.GetString30() + forceUpdateNodeName), out this._forceUpdate))
                         {
                             this._forceUpdate = true;
                         }

@@ -10,7 +10,7 @@ namespace MitaVik.WinFormUI
         public const string XML_TAG_HEADER = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
 
         public const string CHECK_VERSION_ROOT = "CheckVersion";
-        public const string CHECK_VERSION_ROOT_UPDATE = "LatestVersionDate";
+        public const string LATEST_VERSION_DATE = "LatestVersionDate";
         public const string LATEST_VERSION_DOWNLOAD_URI = "LatestVersionDownloadUri";
         public const string FORCE_UPDATE = "ForceUpdate";
 
