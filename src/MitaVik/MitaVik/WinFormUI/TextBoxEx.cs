@@ -355,7 +355,7 @@ namespace MitaVik.WinFormUI
         {
             // Placeholder text is applied once at load; it is not reapplied when focus leaves an
             // empty box.
-            this.SpWaterMark();
+            this.HandleWaterMark();
             // The overlay form and timer are built here when a target was set before load, and by
             // Action when it was set later.
             if (this.targetTextBox != null)
@@ -424,7 +424,7 @@ namespace MitaVik.WinFormUI
         /// <summary>
         /// 处理文字和水印
         /// </summary>
-        private void SpWaterMark()
+        private void HandleWaterMark()
         {
             // Text equal to the placeholder is rewritten and recoloured too, so reloading keeps
             // the grey colour.
@@ -473,11 +473,11 @@ namespace MitaVik.WinFormUI
         /// <param name="rectangle"></param>
         private void DrawRoundBorder(Rectangle rectangle, Graphics g)
         {
-            using (Brush teBox = new SolidBrush(Color.White))
+            using (Brush fillBrush = new SolidBrush(Color.White))
             {
                 // White fill inset by 2 px so the border and shadow outlines stay visible around
                 // it.
-                g.FillRectangle(teBox, 2, 2, this.Width - 5, this.Height - 4);
+                g.FillRectangle(fillBrush, 2, 2, this.Width - 5, this.Height - 4);
             }
             using (Pen pen = new Pen(this.borderColor))
             {
@@ -810,9 +810,9 @@ namespace MitaVik.WinFormUI
                     this.mt_form_basePoint.Y = 0;
                     this.timer.Stop();
                     this.target.Invalidate();
-                    // Hide runs on the UI thread that owns the overlay, where Elapsed already
-                    // arrives.
-                    this.target.Invoke(new System.Threading.ThreadStart(this.Hide));
+                    // HideTarget runs on the UI thread that owns the overlay, where Elapsed
+                    // already arrives.
+                    this.target.Invoke(new System.Threading.ThreadStart(this.HideTarget));
                 }
             }
             else
@@ -824,7 +824,7 @@ namespace MitaVik.WinFormUI
                     this.mt_form_basePoint.X = 0;
                     this.timer.Stop();
                     this.target.Invalidate();
-                    this.target.Invoke(new System.Threading.ThreadStart(this.Hide2));
+                    this.target.Invoke(new System.Threading.ThreadStart(this.HideTarget));
                 }
                 // Runs after the stop as well, but Y is then zero so X stays zero.
                 this.mt_form_basePoint.X = this.mt_form_basePoint.Y * width / height;
@@ -949,11 +949,7 @@ namespace MitaVik.WinFormUI
         }
 
         #region 隐藏方法
-        private void Hide()
-        {
-            this.target.Hide();
-        }
-        private void Hide2()
+        private void HideTarget()
         {
             this.target.Hide();
         }
