@@ -18,8 +18,8 @@ namespace AppCore
         {
             // The update check runs on a separate foreground thread, so startup is not blocked by
             // it but the process stays alive until it finishes.
-            Thread s = new Thread(new ThreadStart(new MitaVik.WinFormUI.AutoUpdate(AutoUpdateUrl, AutoUpdateVersion, SoftwareCreateDate).CheckNewVersion));
-            s.Start();
+            Thread updateThread = new Thread(new ThreadStart(new MitaVik.WinFormUI.AutoUpdate(AutoUpdateUrl, AutoUpdateVersion, SoftwareCreateDate).CheckNewVersion));
+            updateThread.Start();
 
             // The database file is created only when absent, before the main form opens and can
             // use it.

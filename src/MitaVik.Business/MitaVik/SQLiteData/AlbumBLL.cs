@@ -69,9 +69,9 @@ namespace MitaVik.SQLiteData
         /// <returns></returns>
         public static string GetIntroFile(string fileDirectoryPath, bool isSearchParent)
         {
-            string[] litAllimgFile = Directory.GetFiles(fileDirectoryPath, "*.txt");
+            string[] textFiles = Directory.GetFiles(fileDirectoryPath, "*.txt");
 
-            foreach (string item in litAllimgFile)
+            foreach (string item in textFiles)
             {
                 if (Path.GetFileNameWithoutExtension(item).ToLower() == (StringTable.GetText20()))
                 {
@@ -79,7 +79,7 @@ namespace MitaVik.SQLiteData
                 }
             }
 
-            foreach (string item in litAllimgFile)
+            foreach (string item in textFiles)
             {
                 if (Path.GetFileNameWithoutExtension(item).ToLower() == (StringTable.GetText21()))
                 {
@@ -87,7 +87,7 @@ namespace MitaVik.SQLiteData
                 }
             }
 
-            foreach (string item in litAllimgFile)
+            foreach (string item in textFiles)
             {
                 string itemFileName = Path.GetFileNameWithoutExtension(item);
                 if (itemFileName.Contains("說明") || itemFileName.Contains("说明"))
@@ -96,9 +96,9 @@ namespace MitaVik.SQLiteData
                 }
             }
 
-            if (litAllimgFile.Length >= 1)
+            if (textFiles.Length >= 1)
             {
-                return litAllimgFile[0];
+                return textFiles[0];
             }
 
             if (isSearchParent)
@@ -198,9 +198,9 @@ namespace MitaVik.SQLiteData
         /// <returns></returns>
         public static string GetFrontCover(string fileDirectoryPath, bool isSearchParent)
         {
-            List<string> litAllimgFile = GetAllImages(Directory.GetFiles(fileDirectoryPath));
+            List<string> imageFiles = GetAllImages(Directory.GetFiles(fileDirectoryPath));
 
-            foreach (string item in litAllimgFile)
+            foreach (string item in imageFiles)
             {
                 if (Path.GetFileNameWithoutExtension(item).ToLower().Contains("cover"))
                 {
@@ -208,7 +208,7 @@ namespace MitaVik.SQLiteData
                 }
             }
 
-            foreach (string item in litAllimgFile)
+            foreach (string item in imageFiles)
             {
                 if (Path.GetFileNameWithoutExtension(item).ToLower().Contains("front"))
                 {
@@ -216,14 +216,14 @@ namespace MitaVik.SQLiteData
                 }
             }
 
-            foreach (string item in litAllimgFile)
+            foreach (string item in imageFiles)
             {
                 if (Path.GetFileNameWithoutExtension(item).ToLower().Contains("封面"))
                 {
                     return item;
                 }
             }
-            foreach (string item in litAllimgFile)
+            foreach (string item in imageFiles)
             {
                 if (Path.GetFileNameWithoutExtension(item).ToLower().Contains(StringTable.GetText29()))
                 {
@@ -231,9 +231,9 @@ namespace MitaVik.SQLiteData
                 }
             }
 
-            if (litAllimgFile.Count >= 1)
+            if (imageFiles.Count >= 1)
             {
-                return litAllimgFile[0];
+                return imageFiles[0];
             }
 
             if (isSearchParent)
@@ -258,7 +258,7 @@ namespace MitaVik.SQLiteData
             List<string> images = new List<string>(10);
             foreach (string item in files)
             {
-                if (_IsImage(Path.GetExtension(item)))
+                if (IsImage(Path.GetExtension(item)))
                 {
                     images.Add(item);
                 }
@@ -271,7 +271,7 @@ namespace MitaVik.SQLiteData
         /// </summary>
         /// <param name="extName"></param>
         /// <returns></returns>
-        private static bool _IsImage(string extName)
+        private static bool IsImage(string extName)
         {
             extName = extName.ToLower();
             if (extName == StringTable.GetText30() || extName == ".jpg" || extName == StringTable.GetText31() || extName == StringTable.GetText32() || extName == StringTable.GetText33() || extName == StringTable.GetText34())

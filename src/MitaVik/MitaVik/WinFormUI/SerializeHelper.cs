@@ -36,13 +36,13 @@ namespace MitaVik.WinFormUI
             {
                 return string.Empty;
             }
-            string oldValue = ConstString.XML_TAG_BEGIN_WITH;
-            string strKWord = ConstString.XML_TAG_END;
-            int index = str.IndexOf(oldValue);
-            int num2 = str.IndexOf(strKWord);
-            if ((index != -1) && (num2 != -1))
+            string beginTag = ConstString.XML_TAG_BEGIN_WITH;
+            string endTag = ConstString.XML_TAG_END;
+            int beginIndex = str.IndexOf(beginTag);
+            int endIndex = str.IndexOf(endTag);
+            if ((beginIndex != -1) && (endIndex != -1))
             {
-                return str.Remove(index, (num2 - index) + strKWord.Length);
+                return str.Remove(beginIndex, (endIndex - beginIndex) + endTag.Length);
             }
             return str;
         }
@@ -71,9 +71,8 @@ namespace MitaVik.WinFormUI
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                String str = e.Message;
             }
             return default(T);
         }

@@ -49,7 +49,7 @@ namespace MitaVik.WinFormUI
         /// Fires before the check state changes, so e.NewValue is used rather than the current
         /// state. The ticks set in the constructor fire it too and write each item back once.
         /// </summary>
-        private void CheckedListBox1_ItemCheck(object sender, ItemCheckEventArgs e)
+        private void clbSearchOption_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             SearchItemModel item = this.clbSearchOption.Items[e.Index] as SearchItemModel;
             if (e.NewValue == CheckState.Checked)
@@ -80,7 +80,7 @@ namespace MitaVik.WinFormUI
             this.clbSearchOption.FormattingEnabled = true;
             resources.ApplyResources(this.clbSearchOption, "clbSearchOption");
             this.clbSearchOption.Name = "clbSearchOption";
-            this.clbSearchOption.ItemCheck += new ItemCheckEventHandler(this.CheckedListBox1_ItemCheck);
+            this.clbSearchOption.ItemCheck += new ItemCheckEventHandler(this.clbSearchOption_ItemCheck);
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
             base.Controls.Add(this.clbSearchOption);
