@@ -142,19 +142,19 @@ namespace MitaVik.WinFormUI
                 if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.BottomCenter)
                 {
                     // BottomCenter
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y + height * (int)downCount - contentHeight);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y + height * downCount - contentHeight);
                     return;
                 }
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.BottomLeft)
                 {
                     // BottomLeft
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X, cellPaintingArgs.CellBounds.Y + height * (int)downCount - contentHeight);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X, cellPaintingArgs.CellBounds.Y + height * downCount - contentHeight);
                     return;
                 }
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.BottomRight)
                 {
                     // BottomRight
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + width - contentWidth, cellPaintingArgs.CellBounds.Y + height * (int)downCount - contentHeight);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + width - contentWidth, cellPaintingArgs.CellBounds.Y + height * downCount - contentHeight);
                     return;
                 }
                 #endregion
@@ -162,19 +162,19 @@ namespace MitaVik.WinFormUI
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.MiddleCenter)
                 {
                     // MiddleCenter
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1) + (height * (int)totalCount - contentHeight) / 2);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y - height * (upCount - 1) + (height * totalCount - contentHeight) / 2);
                     return;
                 }
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.MiddleLeft)
                 {
                     // MiddleLeft
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1) + (height * (int)totalCount - contentHeight) / 2);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X, cellPaintingArgs.CellBounds.Y - height * (upCount - 1) + (height * totalCount - contentHeight) / 2);
                     return;
                 }
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.MiddleRight)
                 {
                     // MiddleRight
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + width - contentWidth, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1) + (height * (int)totalCount - contentHeight) / 2);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + width - contentWidth, cellPaintingArgs.CellBounds.Y - height * (upCount - 1) + (height * totalCount - contentHeight) / 2);
                     return;
                 }
                 #endregion
@@ -182,26 +182,26 @@ namespace MitaVik.WinFormUI
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.TopCenter)
                 {
                     //TopCenter
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1));
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y - height * (upCount - 1));
                     return;
                 }
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.TopLeft)
                 {
                     // TopLeft
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1));
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X, cellPaintingArgs.CellBounds.Y - height * (upCount - 1));
                     return;
                 }
                 else if (cellPaintingArgs.CellStyle.Alignment == DataGridViewContentAlignment.TopRight)
                 {
                     // TopRight
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + width - contentWidth, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1));
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + width - contentWidth, cellPaintingArgs.CellBounds.Y - height * (upCount - 1));
                     return;
                 }
                 #endregion
                 else
                 {
                     //MiddleCenter
-                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y - height * ((int)upCount - 1) + (height * (int)totalCount - contentHeight) / 2);
+                    cellPaintingArgs.Graphics.DrawString((string)cellPaintingArgs.Value, cellPaintingArgs.CellStyle.Font, contentBrush, cellPaintingArgs.CellBounds.X + (width - contentWidth) / 2, cellPaintingArgs.CellBounds.Y - height * (upCount - 1) + (height * totalCount - contentHeight) / 2);
                 }
             }
         }
@@ -221,9 +221,9 @@ namespace MitaVik.WinFormUI
             {
                 // This shift moves the origin down one row, and each y below subtracts one row
                 // height to cancel it; the finally block undoes the shift.
-                cellPaintingArgs.Graphics.TranslateTransform(0f, (float)cellPaintingArgs.CellBounds.Height);
+                cellPaintingArgs.Graphics.TranslateTransform(0f, cellPaintingArgs.CellBounds.Height);
                 // 图片高度
-                int cellHeight = cellPaintingArgs.CellBounds.Height * (int)totalCount;
+                int cellHeight = cellPaintingArgs.CellBounds.Height * totalCount;
                 // 计划呈现的列宽
                 int cellWidth = width;
                 string content = cellPaintingArgs.Value.ToString();
@@ -245,10 +245,10 @@ namespace MitaVik.WinFormUI
                 {
                     double hRate = (image.Width * 1.0) / (cellWidth - 12);
                     double vRate = (image.Height * 1.0) / (cellHeight - 12);
-                    double yRate = (vRate > hRate) ? vRate : hRate;
+                    double rate = (vRate > hRate) ? vRate : hRate;
 
-                    using Bitmap bmp = BitmapHelper.HighQualityCopyImage(image, (int)(image.Width / yRate), (int)(image.Height / yRate));
-                    int y1 = cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * ((int)upCount - 1) + 5 - cellPaintingArgs.CellBounds.Height;
+                    using Bitmap bmp = BitmapHelper.HighQualityCopyImage(image, (int)(image.Width / rate), (int)(image.Height / rate));
+                    int y1 = cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * (upCount - 1) + 5 - cellPaintingArgs.CellBounds.Height;
                     // A run that starts above the visible area gives a negative y; the image is
                     // then drawn at the top, cropped by that amount.
                     if (y1 < 0)
@@ -257,19 +257,19 @@ namespace MitaVik.WinFormUI
                     }
                     else
                     {
-                        cellPaintingArgs.Graphics.DrawImage(bmp, cellPaintingArgs.CellBounds.X + 5, cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * ((int)upCount - 1) + 5 - cellPaintingArgs.CellBounds.Height);
+                        cellPaintingArgs.Graphics.DrawImage(bmp, cellPaintingArgs.CellBounds.X + 5, cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * (upCount - 1) + 5 - cellPaintingArgs.CellBounds.Height);
                     }
                 }
                 else
                 {
-                    int y1 = cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * ((int)upCount - 1) + 10 - cellPaintingArgs.CellBounds.Height;
+                    int y1 = cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * (upCount - 1) + 10 - cellPaintingArgs.CellBounds.Height;
                     if (y1 < 0)
                     {
                         cellPaintingArgs.Graphics.DrawImage(image, cellPaintingArgs.CellBounds.X + 10, 0, new Rectangle(0, Math.Abs(y1), image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
                     }
                     else
                     {
-                        cellPaintingArgs.Graphics.DrawImage(image, cellPaintingArgs.CellBounds.X + 10, cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * ((int)upCount - 1) + 10 - cellPaintingArgs.CellBounds.Height);
+                        cellPaintingArgs.Graphics.DrawImage(image, cellPaintingArgs.CellBounds.X + 10, cellPaintingArgs.CellBounds.Y - cellPaintingArgs.CellBounds.Height * (upCount - 1) + 10 - cellPaintingArgs.CellBounds.Height);
                     }
                 }
             }
@@ -284,7 +284,7 @@ namespace MitaVik.WinFormUI
                     image.Dispose();
                 }
                 // Runs even when loading fails so later cells are not painted off by one row.
-                cellPaintingArgs.Graphics.TranslateTransform(0f, (float)-cellPaintingArgs.CellBounds.Height);
+                cellPaintingArgs.Graphics.TranslateTransform(0f, -cellPaintingArgs.CellBounds.Height);
             }
         }
 

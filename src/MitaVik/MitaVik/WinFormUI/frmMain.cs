@@ -1559,7 +1559,7 @@ namespace MitaVik.WinFormUI
             //载入程序设置记录
             string myConfig = MyConfigDAL.GetMyConfig();
             // Falls back to a default configuration when no saved XML exists or it cannot be read.
-            _myConfig = SerializeHelper.XmlToEntity<ConfigModel>(myConfig) ?? new ConfigModel((string)null);
+            _myConfig = SerializeHelper.XmlToEntity<ConfigModel>(myConfig) ?? new ConfigModel(null);
 
             //载入数据库中的索引数量
             int albumCount = 0;
